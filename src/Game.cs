@@ -56,9 +56,13 @@ namespace LD28_OneWall
             }
             else if (state == GS.Buying)
             {
-                state = money >= 50 ? GS.Choosing_Wall : GS.Playing;
                 if (money >= 50)
+                {
                     money -= 50;
+                    state = GS.Choosing_Wall;
+                }
+                else
+                    state = GS.Playing;
             }
         }
         protected override void Update(GameTime gt)
