@@ -45,7 +45,7 @@ namespace LD28_OneWall
         {
             if (state == GS.Choosing_Wall)
             {
-                waves.building[0] = new Building(wall) { pos = new Vector2(x, screenHeight - 200) };
+                waves.building[0] = new Building(wall) { pos = new Vector2(x, screenHeight - wall.Height) };
                 state = GS.Playing;
             }
             else if (state == GS.Playing)
